@@ -45,6 +45,7 @@ namespace ProcessStep
         public ProcessStepControl()
         {
             InitializeComponent();
+            SetCurrentValue(NavigationListProperty, new StepCollection());
         }
 
         /// <summary>

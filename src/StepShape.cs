@@ -11,15 +11,15 @@ namespace ProcessStep
     public class StepShape : Shape
     {
         public static readonly DependencyProperty LeftBorderProperty = DependencyProperty.Register("LeftBorder", typeof(bool), typeof(StepShape),
-            new UIPropertyMetadata(false));
+            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender));
         public bool LeftBorder { get { return (bool)GetValue(LeftBorderProperty); } set { SetValue(LeftBorderProperty, value); } }
 
         public static readonly DependencyProperty RightBorderProperty = DependencyProperty.Register("RightBorder", typeof(bool), typeof(StepShape),
-            new UIPropertyMetadata(false));
+            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender));
         public bool RightBorder { get { return (bool)GetValue(RightBorderProperty); } set { SetValue(RightBorderProperty, value); } }
 
         public static readonly DependencyProperty ArrowSizeProperty = DependencyProperty.Register("ArrowSize", typeof(int), typeof(StepShape),
-            new UIPropertyMetadata(8));
+            new FrameworkPropertyMetadata(8, FrameworkPropertyMetadataOptions.AffectsRender));
         public int ArrowSize { get { return (int)GetValue(ArrowSizeProperty); } set { SetValue(ArrowSizeProperty, value); } }
 
         protected override Geometry DefiningGeometry { get { return GetGeometry(); } }
