@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -61,14 +60,14 @@ namespace ProcessStep
 
             if (navigationBar.NavigationList.Count > 0)
             {
-                if (oldStep >= 0 && oldStep < navigationBar.NavigationList.Count())
+                if (oldStep >= 0 && oldStep < navigationBar.NavigationList.Count)
                 {
                     Step oldActive = navigationBar.NavigationList[oldStep];
                     oldActive.BackgroundColor = navigationBar.InactivBackground;
                     oldActive.ForegroundColor = navigationBar.InactivForeground;
                 }
 
-                if (newStep >= 0 && newStep < navigationBar.NavigationList.Count())
+                if (newStep >= 0 && newStep < navigationBar.NavigationList.Count)
                 {
                     Step newActive = navigationBar.NavigationList[newStep];
                     newActive.BackgroundColor = navigationBar.ActivBackground;
