@@ -33,8 +33,8 @@ namespace ProcessStep
             int arrow = ArrowSize;
             // Example: ActualWidth 100 and ArrowSize 8 give w 96. A middle segment then spans x -8
             // to 96, with its notch at 0 and its point at 96.
-            int w = (int)(this.ActualWidth - ArrowSize / 2.0);
-            int h = (int)(this.ActualHeight);
+            int w = (int)(this.ActualWidth - arrow / 2.0);
+            int h = (int)this.ActualHeight;
             string cap = string.Empty;
 
             // LeftBorder wins if both flags are set. The first segment has a flat left edge at 0.
