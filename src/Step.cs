@@ -2,6 +2,8 @@ using System.Linq;
 
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Media;
 
 namespace ProcessStep
@@ -10,11 +12,11 @@ namespace ProcessStep
     /// Picks the First, Last or Intermediate template by resource key. FindResource searches upward
     /// from the container and throws if the key is not found.
     /// </summary>
-    public class ShapeSelector : System.Windows.Controls.DataTemplateSelector
+    public class ShapeSelector : DataTemplateSelector
     {
-        public override System.Windows.DataTemplate SelectTemplate(object item, System.Windows.DependencyObject container)
+        public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
-            System.Windows.FrameworkElement element = container as System.Windows.FrameworkElement;
+            FrameworkElement element = container as FrameworkElement;
             if (element != null && item != null && item is Step)
             {
                 Step stepItem = item as Step;
@@ -22,15 +24,15 @@ namespace ProcessStep
                 // template.
                 if (stepItem.IsFirst)
                 {
-                    return element.FindResource("First") as System.Windows.DataTemplate;
+                    return element.FindResource("First") as DataTemplate;
                 }
                 else if (stepItem.IsLast)
                 {
-                    return element.FindResource("Last") as System.Windows.DataTemplate;
+                    return element.FindResource("Last") as DataTemplate;
                 }
             }
             // Items that are not a Step also get Intermediate.
-            return element.FindResource("Intermediate") as System.Windows.DataTemplate;
+            return element.FindResource("Intermediate") as DataTemplate;
         }
     }
     
@@ -79,9 +81,9 @@ namespace ProcessStep
         /// made through a StepCollection reference; Insert, Remove and calls through the base types
         /// leave them unchanged.
         /// </summary>
-        public void Add(Step step)
+        public new void Add(Step step)
         {
-            step.IsFirst = this.Count > 0 ? false : true;
+            step.IsFirst = this.Count == 0;
             step.IsLast = true;
 
             // Must run before base.Add, while Last() is still the previous step.
